@@ -1,0 +1,5 @@
+/// <summary>
+/// The type of Car.carLevel, which nothing reads or sets yet.
+/// </summary>
+public class CarLevel {
+}
