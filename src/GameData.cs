@@ -51,6 +51,8 @@ public class GameData {
 
     public static int defaultCoins = 1000;
     public static int defaultTickets = 5;
+    // Given for watching a rewarded video from the menu.
+    public static int freeCoins = 200;
     // The experience needed to leave each player level, from level 1.
     public static float[] upNeedExp = { 100, 200, 400, 800, 1600 };
 

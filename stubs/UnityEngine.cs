@@ -13,6 +13,27 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
 
         public Transform transform { get { return gameObject.transform; } }
+
+        public T GetComponent<T>() where T : Component
+        {
+            return gameObject.GetComponent<T>();
+        }
+
+        // The components of type T on this object and all below it, this object's first.
+        public T[] GetComponentsInChildren<T>() where T : Component
+        {
+            List<T> found = new List<T>();
+            T own = GetComponent<T>();
+            if (own != null)
+            {
+                found.Add(own);
+            }
+            foreach (Transform child in transform.children)
+            {
+                found.AddRange(child.GetComponentsInChildren<T>());
+            }
+            return found.ToArray();
+        }
     }
 
     public class MonoBehaviour : Component
@@ -22,6 +43,24 @@ namespace UnityEngine
     public class Transform : Component
     {
         public Vector3 eulerAngles;
+        private Transform parent;
+        internal readonly List<Transform> children = new List<Transform>();
+
+        public void SetParent(Transform newParent)
+        {
+            if (parent != null)
+            {
+                parent.children.Remove(this);
+            }
+            parent = newParent;
+            parent.children.Add(this);
+        }
+
+        // The direct child of that name, or null.
+        public Transform Find(string childName)
+        {
+            return children.Find(child => child.gameObject.name == childName);
+        }
 
         public void Rotate(Vector3 eulers)
         {
@@ -32,6 +71,7 @@ namespace UnityEngine
     public class GameObject
     {
         public string name;
+        private bool active = true;
         private readonly List<Component> components = new List<Component>();
 
         public GameObject(string name)
@@ -41,6 +81,30 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return (Transform)components[0]; } }
+
+        public bool activeSelf { get { return active; } }
+
+        public void SetActive(bool value)
+        {
+            active = value;
+        }
+
+        public T GetComponent<T>() where T : Component
+        {
+            return (T)components.Find(component => component is T);
+        }
+
+        // Runs the method of that name on each component; an inactive object gets no messages.
+        public void SendMessage(string methodName)
+        {
+            if (active)
+            {
+                foreach (Component component in components.ToArray())
+                {
+                    Run(component, methodName);
+                }
+            }
+        }
 
         public T AddComponent<T>() where T : Component, new()
         {
@@ -131,5 +195,79 @@ namespace UnityEngine
     {
         // Where PlayerPrefs keeps its file: the working directory unless the host sets it.
         public static string persistentDataPath = Directory.GetCurrentDirectory();
+
+        public static void Quit()
+        {
+            Debug.Log("Application.Quit");
+        }
+    }
+
+    public static class Debug
+    {
+        public static void Log(object message)
+        {
+            Console.WriteLine(message);
+        }
+    }
+}
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+
+    public class UnityEvent
+    {
+        private UnityAction listeners;
+
+        public void AddListener(UnityAction call)
+        {
+            listeners += call;
+        }
+
+        public void Invoke()
+        {
+            if (listeners != null)
+            {
+                listeners();
+            }
+        }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public class Button : MonoBehaviour
+    {
+        public Events.UnityEvent onClick = new Events.UnityEvent();
+    }
+
+    public class Text : MonoBehaviour
+    {
+        public string text;
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public struct Scene
+    {
+        public string name;
+    }
+
+    public static class SceneManager
+    {
+        // The scene that the host opens first.
+        private static Scene activeScene = new Scene { name = "Menu" };
+
+        public static void LoadScene(string sceneName)
+        {
+            Debug.Log("SceneManager.LoadScene " + sceneName);
+            activeScene = new Scene { name = sceneName };
+        }
+
+        public static Scene GetActiveScene()
+        {
+            return activeScene;
+        }
     }
 }
