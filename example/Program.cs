@@ -17,14 +17,14 @@ Console.WriteLine("Tickets: " + panel.transform.Find(MenuView.txtTickets).GetCom
 
 foreach (string name in args)
 {
-    Transform button = panel.transform.Find(name);
-    if (button == null || button.GetComponent<Button>() == null)
+    Button button = panel.transform.Find(name)?.GetComponent<Button>();
+    if (button == null)
     {
         Console.WriteLine("No button named " + name);
         continue;
     }
     Console.WriteLine("Press " + name);
-    button.GetComponent<Button>().onClick.Invoke();
+    button.onClick.Invoke();
 }
 
 for (int frame = 0; frame < Frames; frame++)
