@@ -54,10 +54,6 @@ public class Player {
     private float endLessTwoScore;
     private float timeOneScore;
     private float timeTwoScore;
-    /// <summary>
-    /// Starts at -1 and is never read or written in the shown code.
-    /// </summary>
-    private int tLevel = -1;
     private int coins;
     private int signDay; //记录签到
 
