@@ -27,8 +27,7 @@ namespace Assets.Scripts.View
         {
             foreach (Button button in GetComponentsInChildren<Button>())
             {
-                GameObject btn = button.gameObject;
-                button.onClick.AddListener(() => HandButton(btn));
+                button.onClick.AddListener(() => HandButton(button.gameObject));
             }
         }
 
